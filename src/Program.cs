@@ -32,7 +32,7 @@ namespace CoffeCompiler
 				{
 					string dir		= Path.GetDirectoryName ( file );
 					string filename	= Path.GetFileNameWithoutExtension ( file );
-					string jsFile	= dir + "\\" + filename + ".js";
+					string jsFile	= dir + Path.DirectorySeparatorChar + filename + ".js";
 					// Clearing the attributes first drops a read-only flag so the StreamWriter can
 					// overwrite an existing .js file instead of failing.
 					if( File.Exists ( jsFile ) )
