@@ -9,7 +9,7 @@ echo 'y = 1' > $t/1/sub/b.coffee
 cp -r $t/1 $t/2; cp -r $t/1 $t/3
 echo old > $t/1/a.js; chmod -w $t/1/a.js
 o=$($run $t/1)
-check folder '[[ $o == "Compile Done. 1 files"* ]] && grep -q "return x \* x" $t/1/a.js && [ ! -e $t/1/sub/b.js ]'
+check folder '[[ $o == "Compile Done. 1 files"* ]] && grep -q "return x \* x" $t/1/a.js && [[ $(stat -c %A $t/1/a.js) == -rw* ]] && [ ! -e $t/1/sub/b.js ]'
 $run $t/2 --recursive > /dev/null
 check recursive '[ -e $t/2/sub/b.js ]'
 (cd $t/3 && $run > /dev/null)
