@@ -14,9 +14,9 @@ $run $t/2 --recursive > /dev/null
 check recursive '[ -e $t/2/sub/b.js ]'
 (cd $t/3 && $run > /dev/null)
 check no-argument '[ -e $t/3/a.js ]'
-echo 'x = (' > $t/4/e.coffee
+echo 'x = (' | tee $t/4/d.coffee > $t/4/e.coffee; echo old | tee $t/4/d.js > $t/4/e.js
 o=$($run $t/4)
-check errors '[[ $o == *"missing )"*"Compile Done."* && $($run $t/none) == *"0 files compiled"* ]]'
+check errors '[ -s $t/4/d.js -a -s $t/4/e.js ] && [[ $o == *"missing )"*"missing )"*"Compile Done."* && $($run $t/none) == *"0 files compiled"* ]]'
 rm -rf $t
 echo "$p passed, $f failed"
 [ $f = 0 ]
